@@ -1,0 +1,184 @@
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+public partial class Rules : MonoBehaviour
+{
+    private Deck deck;
+    private Pyramid pyramid;
+    private CardDealer tcd;
+    private AdvController tac;
+    private NetScoreController nsc;
+    public Shader normalShader;
+    public Shader selectedShader;
+    public Shader mouseoverShader;
+    private GameObject mouseoverCard;
+    private GameObject empty;
+    private GameObject selectedCard1;
+    private GameObject selectedCard2;
+    public int dealCards;
+    public ParticleSystem effect;
+    public ParticleSystem levelEffect;
+    public ParticleSystem LossEffect;
+    public ParticleSystem MagicEffect;
+    public ParticleSystem MagicEffect2;
+
+    public AudioSource ScoreSound;
+    public AudioSource TicketSound;
+    public AudioSource TokenSound;
+    public AudioSource LevelSound;
+    public AudioSource LossSound;
+    public AudioSource MagicSound;
+
+    public TextMeshProUGUI score;
+    public TextMeshProUGUI level;
+    public TextMeshProUGUI tokens;
+    public TextMeshProUGUI tickets;
+    public TextMeshProUGUI scoremultiplier;
+    public TextMeshProUGUI winmultiplier;
+    public TextMeshProUGUI advText;
+    public TextMeshProUGUI advText2;
+    public TextMeshProUGUI advScoreText;
+
+    public int playerScoreEasy;
+    public int playerLevelEasy;
+    public int playerScoreHard;
+    public int playerLevelHard;
+    public int miniScore;
+    public int easytokenScore;
+    public int easyticketScore;
+    public int hardtokenScore;
+    public int hardticketScore;
+
+    public bool shuffleDeck;
+
+    private SceneController tsc;
+
+    public bool easyQuickGame;
+    public bool hardQuickGame;
+    public bool hardStart;
+    public bool tarotMiniGame;
+    public bool netGame;
+    public bool netGameStart;
+
+    /// <summary>
+    /// Per-level flags, kept separately for easy and hard modes.
+    /// </summary>
+    public bool[] elvl;
+    public bool[] hlvl;
+
+    public bool[] qbool;
+    public bool[] kbool;
+    public bool[] pbool;
+    public bool[] fivebool;
+    public bool[] acebool;
+    public int qwin;
+    public int kwin;
+    public int pwin;
+    public int fivewin;
+    public int fivewinadv;
+    public int acewin;
+    public int pyramidwin;
+    public int qint;
+    public int kint;
+    public int paint;
+    public int fiveint;
+    public int justiceint;
+    public int aint;
+    public int charint;
+    public int scoreMultiplier;
+    public bool multiplier;
+    public bool winning;
+    public bool tarotAdvWin;
+    public bool tarotAdvLoss;
+    public bool adfivewin;
+    public bool winAdv;
+    public bool looseAdv;
+    public bool ticketbool;
+    public bool tokenbool;
+    public GameObject ScoreMultiplier;
+    public GameObject WinMultiplier;
+    public GameObject Cups;
+    public GameObject Pentacles;
+    public GameObject Wands;
+    public GameObject Swords;
+    public GameObject AdvText;
+    public GameObject AdvText2;
+    public GameObject TrumpDeck;
+    public TrumpedUp[] trumpedUps;
+    public bool[] Tcards;
+    public int[] Tcardsint;
+    public int trumpedupCard;
+    public bool[] Tmagic;
+
+    public bool Uloose;
+    public bool loss;
+    public bool match1;
+    public bool rematch;
+    public bool createNetGame;
+    // Suits
+    public bool cups;
+    public bool pentacles;
+    public bool wands;
+    public bool swords;
+    public int cint;
+    public int pint;
+    public int wint;
+    public int sint;
+    public int suitwin;
+
+    void Awake()
+    {
+        // References are gathered in Awake so they exist before any Start runs; Deck and Pyramid
+        // must sit on this same GameObject, while CardDealer and AdvController are found anywhere
+        // in the scene.
+        tcd = FindObjectOfType<CardDealer>();
+        deck = gameObject.GetComponent<Deck>();
+        tac = FindObjectOfType<AdvController>();
+        pyramid = gameObject.GetComponent<Pyramid>();
+    }
+
+    void Start()
+    {
+        hardStart = false;
+        trumpedupCard = 0;
+        TrumpDeck.SetActive(true);
+        AdvText.SetActive(false);
+        fivewinadv = 0;
+        tarotMiniGame = false;
+        // Saved scores, levels, token and ticket counts and the deal count are copied from the
+        // SceneController once per scene start; later changes there are not picked up by this
+        // object.
+        tsc = FindObjectOfType<SceneController>();
+        dealCards = tsc.dealCards;
+        createNetGame = tsc.createNetGame;
+        easytokenScore = tsc.easytokenScore;
+        easyticketScore = tsc.easyticketScore;
+        hardtokenScore = tsc.hardtokenScore;
+        hardticketScore = tsc.hardticketScore;
+        playerLevelEasy = tsc.playerLevelEasy;
+        playerLevelHard = tsc.playerLevelHard;
+        playerScoreEasy = tsc.playerScoreEasy;
+        playerScoreHard = tsc.playerScoreHard;
+        print(playerScoreHard);
+        // A network match always runs as a hard quick game with the tarot mini game on; this must
+        // come after tarotMiniGame is cleared above, or the reset would undo it.
+        if (tsc.netGame) { hardQuickGame = true; tarotMiniGame = true; }
+        // The deck receives the deal count only after it has been read from the SceneController.
+        deck.SetDealCards(dealCards);
+        // Selection slots point at this shared placeholder instead of null, so code comparing
+        // against it can test "nothing selected" without a null check; both slots start on it.
+        empty = new GameObject("Empty");
+        selectedCard1 = empty;
+        selectedCard2 = empty;
+    }
+
+    /// <summary>
+    /// Deals again through the CardDealer found in Awake without resetting selections or scores
+    /// here.
+    /// </summary>
+    public void ResetDeal()
+    {
+        tcd.Deal();
+    }
+}
