@@ -476,7 +476,7 @@ public class CountDown : MonoBehaviour
                 Winning();
             }
             //Adv6
-            if (canCount == true && tsc.tadv[4] == 1 && tsc.tadv[5] == 0 && rules.fivewinadv == 1 && rules.miniScore >= 750)
+            if (canCount == true && tsc.tadv[4] == 1 && tsc.tadv[5] == 0 && rules.fivewin == 1 && rules.miniScore >= 750)
             {
                 canCount = false;
                 rules.fivewinadv = 0;

@@ -49,6 +49,7 @@ public class HostGame : MonoBehaviour
     IEnumerator Magic()
     {
         yield return new WaitForSeconds(1.5f);
+        networkManager.matchMaker.CreateMatch(roomName, roomSize, true, string.Empty, string.Empty, string.Empty, 0, 0, networkManager.OnMatchCreate);
     }
     public int DeliveryHealth = 100;
 }

@@ -38,6 +38,6 @@ public class NetPlay : MonoBehaviour
     }
     public void RefreshDelivery ()
     {
-        theDs.CallCmdRefreshDelivery();
+        theDs.CmdRefreshDelivery();
     }   
 }

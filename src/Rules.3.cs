@@ -236,7 +236,8 @@ public partial class Rules : MonoBehaviour
 
     /// <summary>
     /// Blinks the win overlay three times, one second on and one second off, for 6 seconds in all.
-    /// Only after that does it reset the net match state and, in an adventure, start LevelUp.
+    /// Only after that does it reset the net match state and, in an adventure or a won mini game,
+    /// start LevelUp.
     /// </summary>
     IEnumerator MultiplierWin()
     {
@@ -276,7 +277,7 @@ public partial class Rules : MonoBehaviour
         }
 
         
-        if (tsc.tarotAdventure)
+        if (tsc.tarotAdventure || tsc.minigamewin)
         {
             StartCoroutine(LevelUp());
         }

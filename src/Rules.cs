@@ -181,4 +181,92 @@ public partial class Rules : MonoBehaviour
     {
         tcd.Deal();
     }
+
+    public void InsertToPyramid(GameObject[] cards)
+    {
+        pyramid.InsertCards(cards);
+    }
+
+    public void InsertToDeck(GameObject[] cards)
+    {
+        deck.InsertCards(cards);
+    }
+
+    void Update()
+    {
+        // The game in play is the one the player chose on the SceneController; Start runs only once.
+        if (easyQuickGame != tsc.easyQuickGame || hardQuickGame != tsc.hardQuickGame || netGame != tsc.netGame)
+        {
+            easyQuickGame = tsc.easyQuickGame;
+            hardQuickGame = tsc.hardQuickGame;
+            netGame = tsc.netGame;
+            if (netGame) { hardQuickGame = true; tarotMiniGame = true; }
+            dealCards = tsc.dealCards;
+            ChangeDealCards();
+        }
+
+        // The timed trumps start their effect once when raised, marked running in Tmagic first.
+        if (Tcards[1] == true && Tmagic[1] == false)
+        {
+            Tmagic[1] = true;
+            StartCoroutine(Magic());
+        }
+        if (Tcards[4] == true && Tmagic[4] == false)
+        {
+            Tmagic[4] = true;
+            StartCoroutine(EmperorMagic());
+        }
+        if (Tcards[15] == true && Tmagic[15] == false)
+        {
+            Tmagic[15] = true;
+            StartCoroutine(DevilMagic());
+        }
+        if (Tcards[19] == true && Tmagic[19] == false)
+        {
+            Tmagic[19] = true;
+            StartCoroutine(SunMagic());
+        }
+
+        // A stage or mini game that CountDown has won or lost goes through its sequence once.
+        if (tarotAdvWin == true)
+        {
+            tarotAdvWin = false;
+            winAdv = true;
+            Win();
+        }
+        if (tarotAdvLoss == true)
+        {
+            tarotAdvLoss = false;
+            Loss();
+        }
+
+        // The card under the pointer shows mouseoverShader; a click picks a free card or draws.
+        GameObject pointed = null;
+        RaycastHit hit;
+        if (Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit))
+        {
+            pointed = hit.collider.gameObject;
+        }
+        if (mouseoverCard != null && mouseoverCard != pointed && mouseoverCard != selectedCard1)
+        {
+            mouseoverCard.GetComponent<Renderer>().material.shader = normalShader;
+        }
+        mouseoverCard = null;
+        if (pointed != null && pointed.tag == "Card" && pointed != selectedCard1)
+        {
+            mouseoverCard = pointed;
+            pointed.GetComponent<Renderer>().material.shader = mouseoverShader;
+        }
+        if (Input.GetMouseButtonDown(0) && pointed != null)
+        {
+            if (pointed.tag == "Card" && (pyramid.IsFree(pointed) || deck.IsFree(pointed)))
+            {
+                CardSelected(pointed);
+            }
+            else if (pointed == tcd.deckArea.gameObject || deck.pile.Contains(pointed))
+            {
+                deck.Draw();
+            }
+        }
+    }
 }
