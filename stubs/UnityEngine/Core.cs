@@ -119,6 +119,7 @@ namespace UnityEngine
     {
         internal static System.Random rng = new System.Random();
         static Random() { EngineHost.Resetting += () => rng = new System.Random(); }
+        public static void InitState(int seed) { rng = new System.Random(seed); }
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
     }
 

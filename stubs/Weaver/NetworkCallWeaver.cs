@@ -24,6 +24,7 @@ namespace Weaver
             {
                 if (list.IsDefaultOrEmpty) return;
                 StringBuilder sb = new StringBuilder();
+                sb.AppendLine("#pragma warning disable CS9113");
                 sb.AppendLine("namespace System.Runtime.CompilerServices");
                 sb.AppendLine("{");
                 sb.AppendLine("    [global::System.AttributeUsage(global::System.AttributeTargets.Method, AllowMultiple = true)]");

@@ -1,0 +1,83 @@
+using UnityEngine;
+using Xunit;
+
+public class TrumpTests
+{
+    static void AllTrumpsHeld(int[] stats)
+    {
+        for (int i = 52; i < 74; i++) stats[i] = 1;
+        stats[6] = 10;
+    }
+
+    [Fact]
+    public void TheMagicianMakesHeartsRank13ForFiveSeconds()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(AllTrumpsHeld);
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5");
+            Assert.True(game.Rules.Tcards[2] && game.Rules.Tcards[7] && game.Rules.Tcards[11] && game.Rules.Tcards[21]);
+            game.Do("click TrumpDealCard");
+            Assert.True(game.Showing("Trump01"));
+            Assert.False(game.Showing("Trump00"));
+            game.Do("click Trump01", "wait 0.1");
+            Card heart = game.Obj("3h").GetComponent<Card>();
+            Assert.Equal(13, heart.rank);
+            Assert.True(game.Rules.MagicSound.isPlaying);
+            game.Do("click TrumpDealCard");
+            Assert.Equal(1, game.Rules.trumpedupCard);
+            game.Do("wait 6");
+            Assert.Equal(3, heart.rank);
+            Assert.False(game.Rules.Tcards[1] || game.Rules.MagicSound.isPlaying);
+        }
+    }
+
+    [Fact]
+    public void UsesStopAtTheLimitAndABoughtPowerUpRaisesIt()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(AllTrumpsHeld);
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5", "click TrumpDealCard");
+            for (int i = 0; i < 3; i++) game.Do("click Trump01", "wait 6");
+            Assert.Equal(2, game.Rules.Tcardsint[1]);
+            Assert.False(game.Rules.Tcards[1]);
+
+            game.Tsc.pUps[1] = 1;
+            game.Do("wait 0.1", "click Trump01", "wait 6", "click Trump01", "wait 6", "click Trump01");
+            Assert.Equal(4, game.Rules.Tcardsint[1]);
+            Assert.False(game.Rules.Tcards[1]);
+        }
+    }
+
+    [Fact]
+    public void CyclingSkipsBackToTheFoolPastATrumpNotHeld()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(stats => { stats[73] = 1; stats[72] = 1; });
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5", "click TrumpDealCard");
+            Assert.True(game.Showing("Trump01"));
+            game.Do("click TrumpDealCard");
+            Assert.True(game.Showing("Trump00"));
+            Assert.False(game.Showing("Trump01"));
+            game.Do("click TrumpDealCard");
+            Assert.True(game.Showing("Trump01"));
+        }
+    }
+
+    [Fact]
+    public void TheFoolDrawsOneCardForTenSecondsThenThree()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(AllTrumpsHeld);
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5", "click Trump00", "click deckArea");
+            Assert.Single(game.Deck.waste);
+            game.Do("click TrumpDealCard");
+            Assert.True(game.Showing("Trump00"));
+            game.Do("wait 10", "click deckArea");
+            Assert.Equal(4, game.Deck.waste.Count);
+        }
+    }
+}
