@@ -9,10 +9,12 @@ using Xunit;
 /// <summary>The game as the start builds it, with its own data folder, driven by typed commands.</summary>
 public sealed class TestGame : IDisposable
 {
-    public readonly string Dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+    public bool Keep;
+    public string Dir = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-    public TestGame(bool samples = false)
+    public TestGame(bool samples = false, string dir = null)
     {
+        Dir = dir ?? Dir;
         Directory.CreateDirectory(Dir);
         Environment.SetEnvironmentVariable(Application.DataFolderVariable, Dir);
         if (samples) SampleScene.Build();
@@ -65,6 +67,6 @@ public sealed class TestGame : IDisposable
     public void Dispose()
     {
         Assert.DoesNotContain(EngineHost.Log, l => l.Contains("Exception: "));
-        try { Directory.Delete(Dir, true); } catch (IOException) { }
+        if (!Keep) Directory.Delete(Dir, true);
     }
 }

@@ -1,0 +1,107 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class AccountTests
+{
+    [Fact]
+    public void SaveAndLoadRoundTripThroughCreateUserAndLoadUser()
+    {
+        string dir;
+        using (TestGame game = new TestGame())
+        {
+            dir = game.Dir;
+            game.Keep = true;
+            game.NewUser("ann@example.org", "ann");
+            Assert.True(game.Showing("mainMenu"));
+            Assert.Equal("ann", game.Text("UserNameText"));
+            Assert.StartsWith("ann", game.Tsc.userId);
+            game.Tsc.hardticketScore = 77;
+            game.Tsc.pUps[3] = 1;
+            game.Tsc.tcards[9] = 1;
+            game.Do("press SceneController.Save", "press SceneController.StartQuickGameHard", "wait 3.5");
+            GameObject card = game.Pyramid.cards[27];
+            card.GetComponent<Card>().rank = 13;
+            game.Do("click " + EngineHost.PathOf(card));
+            Assert.Equal(74 * 4 + 4, new FileInfo(Path.Combine(dir, "player.sav")).Length);
+        }
+        using (TestGame game = new TestGame(false, dir))
+        {
+            game.Do("press SceneController.LoadUser", "wait 0.5");
+            Assert.Equal(13, game.Tsc.playerScoreHard);
+            Assert.Equal(77, game.Tsc.hardticketScore);
+            Assert.Equal("77", game.Text("tickets"));
+            Assert.Equal(1, game.Tsc.pUps[3]);
+            Assert.Equal(1, game.Tsc.tcards[9]);
+            Assert.Equal("ann@example.org", game.Tsc.EmailAddress.text);
+            Assert.Equal("ann", game.Tsc.username);
+            Assert.True(game.Showing("mainMenu"));
+        }
+    }
+
+    [Fact]
+    public void AMissingOrBrokenSaveFileStartsAtZero()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.Do("press SceneController.LoadUser");
+            Assert.True(game.Logged("File does not exist."));
+            using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(game.Dir, "player.sav"))))
+            {
+                w.Write(74);
+                w.Write(5);
+            }
+            game.Do("press SceneController.LoadUser");
+            Assert.True(game.Logged("Save file is not valid."));
+            Assert.Equal(0, game.Tsc.hardtokenScore);
+        }
+    }
+
+    [Fact]
+    public void TheLeaderboardKeepsTheTopTenHighestFirst()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.NewUser("", "nobody");
+            game.Tsc.playerScoreHard = 50;
+            game.Do("press SceneController.HQAddScore");
+            Assert.True(game.Logged("invalid score or email."));
+            game.Tsc.EmailAddress.text = "ann@example.org";
+            for (int i = 1; i <= 11; i++)
+            {
+                game.Tsc.playerScoreHard = i * 100;
+                game.Do("press SceneController.HQAddScore");
+            }
+            game.Do("wait 0.1");
+            string[] lines = game.Text("LeaderBoard2").Trim().Split('\n');
+            Assert.Equal(11, lines.Length);
+            Assert.Contains("Top 10 Scores", lines[0]);
+            Assert.Equal("1100  nobody", lines[1].Trim());
+            Assert.Equal("200  nobody", lines[10].Trim());
+        }
+    }
+
+    [Fact]
+    public void AUserIdBringsBackThatPlayersStats()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.NewUser("ann@example.org", "ann");
+            string annId = game.Tsc.userId;
+            game.Tsc.playerScoreHard = 640;
+            game.Tsc.hardtokenScore = 12;
+            game.Do("press SceneController.Save", "wait 0.1");
+
+            game.Tsc.UserName.text = "bob";
+            game.Do("press SceneController.CreateUser", "wait 0.1");
+            game.Tsc.playerScoreHard = 0;
+            game.Tsc.hardtokenScore = 0;
+            game.Do("press SceneController.Save", "press SceneController.OpenPlayerStats", "press SceneController.RetrievUserID",
+                    "type SceneController.RetrieveUserInput " + annId, "press SceneController.SetUserID", "wait 0.2");
+            Assert.Equal(640, game.Tsc.playerScoreHard);
+            Assert.Equal(12, game.Tsc.hardtokenScore);
+            Assert.Equal("640", game.Text("psHscore"));
+            Assert.Equal(annId, game.Text("psPlayerName"));
+        }
+    }
+}
