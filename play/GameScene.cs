@@ -38,7 +38,7 @@ public static class GameScene
         { "psHtokens", "playerStatsPanel" }, { "mainScene", null }, { "Camera1", null }, { "Camera2", null },
         { "CountDown120", "mainScene" }, { "scoremultiplier", "ScoreMultiplier" }, { "winmultiplier", "WinMultiplier" },
         { "advText", "AdvText" }, { "advScoreText", "AdvText" }, { "advText2", "AdvText2" },
-        { "roomNameInput", "NetOptionsPanel" }, { "CreateButton", "NetOptionsPanel" },
+        { "roomNameInput", "NetOptionsPanel" }, { "GRP1", "GRules" }, { "GRP2", "GRules" }, { "GRNext", "GRules" }, { "GrBack", "GRules" }, { "CreateButton", "NetOptionsPanel" },
     };
 
     static readonly Dictionary<string, int> arraySizes = new Dictionary<string, int>

@@ -33,7 +33,7 @@ public static class PlayHost
                 case "type": TypeInto(rest); break;
                 case "click": Click(rest); break;
                 case "drop": Drop(rest); break;
-                case "gui": GUILayout.Press(rest); EngineHost.Frame(); break;
+                case "gui": PressGui(rest); break;
                 default: Say("unknown command '" + words[0] + "'. " + Help); break;
             }
         }
@@ -47,6 +47,13 @@ public static class PlayHost
     class CommandError : Exception { public CommandError(string m) : base(m) { } }
 
     static void Say(string message) { Console.WriteLine("! " + message); }
+
+    static void PressGui(string text)
+    {
+        if (!GUILayout.Screen.Contains("button: " + text)) throw new CommandError("no GUI button '" + text + "' on the screen");
+        GUILayout.Press(text);
+        EngineHost.Frame();
+    }
 
     static void Wait(string rest)
     {
@@ -144,7 +151,9 @@ public static class PlayHost
         StringBuilder sb = new StringBuilder();
         sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "== screen at {0:F1} s", Time.time));
         List<string> panels = new List<string>();
-        foreach (GameObject g in GameScene.Panels) if (g != null && g.activeInHierarchy) panels.Add(g.name);
+        HashSet<string> panelNames = new HashSet<string>();
+        foreach (GameObject g in GameScene.Panels) panelNames.Add(g.name);
+        foreach (GameObject g in EngineHost.Objects) if (panelNames.Contains(g.name) && g.activeInHierarchy) panels.Add(g.name);
         if (panels.Count > 0) sb.AppendLine("panels: " + string.Join(", ", panels));
         foreach (Component c in EngineHost.FindAll<Component>(false))
         {
@@ -160,7 +169,7 @@ public static class PlayHost
         foreach (MonoBehaviour m in EngineHost.FindAll<MonoBehaviour>(false))
             if (m is MoveSample || m is RotateSample)
                 sb.AppendLine("  " + m.name + ": position " + m.transform.position + ", rotation " + m.transform.eulerAngles);
-        foreach (string item in GUILayout.Screen) sb.AppendLine("  gui " + item);
+        foreach (string item in GUILayout.Screen) sb.AppendLine("  gui " + item.Replace("\n", " / "));
         return sb.ToString().TrimEnd();
     }
 

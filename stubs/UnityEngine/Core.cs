@@ -82,7 +82,7 @@ namespace UnityEngine
             double d = radians * 180.0 / Math.PI;
             d %= 360.0;
             if (d < 0) d += 360.0;
-            if (d > 360.0 - 1e-4) d = 0;
+            if (d > 360.0 - 1e-4 || d == 0) d = 0;
             return (float)d;
         }
 
