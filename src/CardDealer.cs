@@ -294,9 +294,7 @@ public class CardDealer : MonoBehaviour
             }
         }
 
-        // This reads playerScoreEasy from Rules but clamps the value in SceneController, so the
-        // two have to match for the floor to apply.
-        if (rules.playerScoreEasy <= 0)
+        if (tsc.playerScoreEasy <= 0)
         {
             if (rules.easyQuickGame == true)
             {

@@ -60,6 +60,11 @@ public class QuickGameTests
             game.Do("click " + EngineHost.PathOf(apex));
             Assert.True(apex != null);
             Assert.Equal(0, game.Tsc.playerScoreEasy);
+
+            // An easy redeal charges 39 but not below 0.
+            a.GetComponent<Card>().rank = 13;
+            game.Do("click " + EngineHost.PathOf(a), "press Rules.ResetDeal");
+            Assert.Equal(0, game.Tsc.playerScoreEasy);
         }
     }
 
