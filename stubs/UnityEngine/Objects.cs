@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -173,8 +172,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value.x, value.y, value.z); } }
         public Transform parent { get { return parentTransform; } set { SetParent(value); } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform newParent)
         {
@@ -182,12 +179,6 @@ namespace UnityEngine
             parentTransform = newParent;
             if (newParent != null) newParent.children.Add(this);
             if (gameObject.activeInHierarchy) EngineHost.Activated(gameObject);
-        }
-
-        public Transform Find(string childName)
-        {
-            foreach (Transform t in children) if (t.name == childName) return t;
-            return null;
         }
 
         public void Rotate(Vector3 axis, float angle, Space relativeTo)
