@@ -2193,7 +2193,7 @@ public partial class Rules : MonoBehaviour
                 ScoreSound.Play();
                 Scoring();
             }
-            else
+            else if (selectedCard1 != empty)
             {
                 // Any other first pick is held and marked with selectedShader until the second
                 // pick. Renderer.material gives this renderer its own material instance, so only

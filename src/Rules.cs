@@ -192,6 +192,19 @@ public partial class Rules : MonoBehaviour
         deck.InsertCards(cards);
     }
 
+    /// <summary>
+    /// CardDealer sends this before each deal, and a draw calls it: the held card is let go.
+    /// </summary>
+    void ResetGame()
+    {
+        if (selectedCard1 != empty)
+        {
+            selectedCard1.GetComponent<Renderer>().material.shader = normalShader;
+        }
+        selectedCard1 = empty;
+        selectedCard2 = empty;
+    }
+
     void Update()
     {
         // The game in play is the one the player chose on the SceneController; Start runs only once.
@@ -265,6 +278,8 @@ public partial class Rules : MonoBehaviour
             }
             else if (pointed == tcd.deckArea.gameObject || deck.pile.Contains(pointed))
             {
+                // The draw covers the waste, so a held card is let go first.
+                ResetGame();
                 deck.Draw();
             }
         }

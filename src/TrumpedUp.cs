@@ -251,6 +251,8 @@ public class TrumpedUp : MonoBehaviour
             if (tsc.pUps[21] == 1 && pUps2[21] == 0)
             {
                 pUps2[21] = 1;
+                // Rules.Scoring reads the applied World power-up on the SceneController.
+                tsc.pUps2[21] = 1;
                 tcards[21] = 3;
 
             }

@@ -69,6 +69,28 @@ public class QuickGameTests
     }
 
     [Fact]
+    public void AHeldCardIsLetGoByADrawAndByARedeal()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5", "click deckArea");
+            GameObject held = game.Deck.waste[2], a = FreePyramidCard(game);
+            held.GetComponent<Card>().rank = 6;
+            a.GetComponent<Card>().rank = 7;
+            game.Do("click " + EngineHost.PathOf(held), "click deckArea", "click " + EngineHost.PathOf(a));
+            Assert.True(held != null && a != null);
+            Assert.Equal("normalShader", held.GetComponent<Renderer>().material.shader.name);
+
+            game.Do("press Rules.ResetDeal", "wait 3.5");
+            GameObject b = FreePyramidCard(game), c = FreePyramidCard(game, 1);
+            b.GetComponent<Card>().rank = 6;
+            c.GetComponent<Card>().rank = 7;
+            game.Do("click " + EngineHost.PathOf(b), "click " + EngineHost.PathOf(c));
+            Assert.True(b == null && c == null);
+        }
+    }
+
+    [Fact]
     public void ClearedPyramidPaysDealsAgainFreeThenARedealCosts39()
     {
         using (TestGame game = new TestGame())

@@ -51,6 +51,37 @@ public class TrumpTests
     }
 
     [Fact]
+    public void DeathRemovesTheNextPickAlone()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(AllTrumpsHeld);
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5");
+            for (int i = 0; i < 13; i++) game.Do("click TrumpDealCard");
+            GameObject card = game.Pyramid.cards[27];
+            card.GetComponent<Card>().rank = 5;
+            game.Do("click Trump13", "click " + EngineHost.PathOf(card));
+            Assert.True(card == null);
+            Assert.False(game.Rules.Tcards[13]);
+        }
+    }
+
+    [Fact]
+    public void TheWorldPowerUpPaysExtraTickets()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(stats => { stats[51] = 1; stats[71] = 1; });
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5");
+            GameObject king = game.Pyramid.cards[27];
+            king.GetComponent<Card>().rank = 13;
+            game.Do("click " + EngineHost.PathOf(king));
+            Assert.Equal(26, game.Tsc.playerScoreHard);
+            Assert.Equal(2, game.Tsc.hardticketScore);
+        }
+    }
+
+    [Fact]
     public void CyclingSkipsBackToTheFoolPastATrumpNotHeld()
     {
         using (TestGame game = new TestGame())
