@@ -151,9 +151,8 @@ public static class PlayHost
         StringBuilder sb = new StringBuilder();
         sb.AppendLine(string.Format(CultureInfo.InvariantCulture, "== screen at {0:F1} s", Time.time));
         List<string> panels = new List<string>();
-        HashSet<string> panelNames = new HashSet<string>();
-        foreach (GameObject g in GameScene.Panels) panelNames.Add(g.name);
-        foreach (GameObject g in EngineHost.Objects) if (panelNames.Contains(g.name) && g.activeInHierarchy) panels.Add(g.name);
+        foreach (GameObject g in EngineHost.Objects)
+            if (g.activeInHierarchy && (GameScene.Panels.Contains(g) || GameScene.Panels.Contains(EngineHost.SourceOf(g)))) panels.Add(g.name);
         if (panels.Count > 0) sb.AppendLine("panels: " + string.Join(", ", panels));
         foreach (Component c in EngineHost.FindAll<Component>(false))
         {

@@ -961,6 +961,8 @@ public class SceneController : MonoBehaviour
 
                         mainScene.SetActive(true);
                         exitButton.SetActive(true);
+                        // CountDown sets the chosen mini game up again: its timer and goal start anew.
+                        CountDown120.GetComponent<CountDown>().minigame[miniGameint] = false;
                         CountDown120.SetActive(true);
     }
      public void OpenPlayerStats()

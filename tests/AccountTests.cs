@@ -67,17 +67,16 @@ public class AccountTests
             game.Do("press SceneController.HQAddScore");
             Assert.True(game.Logged("invalid score or email."));
             game.Tsc.EmailAddress.text = "ann@example.org";
-            for (int i = 1; i <= 11; i++)
+            foreach (int score in new[] { 300, 1100, 100, 700, 200, 900, 500, 1000, 400, 800, 600 })
             {
-                game.Tsc.playerScoreHard = i * 100;
+                game.Tsc.playerScoreHard = score;
                 game.Do("press SceneController.HQAddScore");
             }
             game.Do("wait 0.1");
             string[] lines = game.Text("LeaderBoard2").Trim().Split('\n');
             Assert.Equal(11, lines.Length);
             Assert.Contains("Top 10 Scores", lines[0]);
-            Assert.Equal("1100  nobody", lines[1].Trim());
-            Assert.Equal("200  nobody", lines[10].Trim());
+            for (int i = 1; i <= 10; i++) Assert.Equal((12 - i) * 100 + "  nobody", lines[i].Trim());
         }
     }
 

@@ -108,4 +108,28 @@ public class AdventureTests
             Assert.Equal(0, game.Tsc.tadv[0]);
         }
     }
+
+    [Fact]
+    public void TheSameMiniGameAgainStartsItsTimerAndGoalAgain()
+    {
+        using (TestGame game = new TestGame())
+        {
+            int seed = 0;
+            while (new System.Random(seed).Next(1, 10) != 2) seed++;
+            game.LoadSave(stats => stats[6] = 16);
+            for (int i = 0; i < 2; i++)
+            {
+                UnityEngine.Random.InitState(seed);
+                game.Do("press SceneController.StartMiniGame", "drop OuijaCard Yes", "press SceneController.StartTarotAdventure1", "wait 3.5");
+                Assert.Equal("1:", game.Text("uiMinutes"));
+                Assert.StartsWith("56", game.Text("uiTimer"));
+                Assert.True(game.Rules.AdvText.activeSelf);
+                Assert.Equal("Queens:", game.Rules.advText.text);
+                game.Do("wait 20");
+                game.Rules.qwin = 1;
+                game.Do("wait 23");
+                Assert.True(game.Showing("mainMenu"));
+            }
+        }
+    }
 }

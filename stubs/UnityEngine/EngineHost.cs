@@ -198,6 +198,9 @@ namespace UnityEngine
             return fallback;
         }
 
+        /// <summary>The object that Instantiate copied this one from; null for one made in the scene.</summary>
+        public static GameObject SourceOf(GameObject g) { return g.source; }
+
         public static string PathOf(GameObject g)
         {
             return g.transform.parent == null ? g.name : PathOf(g.transform.parent.gameObject) + "/" + g.name;
@@ -254,6 +257,7 @@ namespace UnityEngine
         static GameObject CopyTree(GameObject source, Transform parent, Dictionary<Object, Object> map)
         {
             GameObject g = new GameObject(source.name + (parent == null ? "(Clone)" : ""));
+            g.source = source;
             g.tag = source.tag;
             g.SetActive(source.activeSelf);
             map[source] = g;

@@ -55,6 +55,7 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool isAsset;
         internal bool awoken;
+        internal GameObject source;
         bool active = true;
         public string tag = "Untagged";
 
