@@ -110,7 +110,7 @@ public class AdventureTests
     }
 
     [Fact]
-    public void TheSameMiniGameAgainStartsItsTimerAndGoalAgain()
+    public void ALostMiniGameChosenAgainStartsItsTimerAndGoalAgain()
     {
         using (TestGame game = new TestGame())
         {
@@ -125,9 +125,7 @@ public class AdventureTests
                 Assert.StartsWith("56", game.Text("uiTimer"));
                 Assert.True(game.Rules.AdvText.activeSelf);
                 Assert.Equal("Queens:", game.Rules.advText.text);
-                game.Do("wait 20");
-                game.Rules.qwin = 1;
-                game.Do("wait 23");
+                game.Do("wait 135");
                 Assert.True(game.Showing("mainMenu"));
             }
         }
