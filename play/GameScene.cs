@@ -144,9 +144,10 @@ public static class GameScene
         GameObject join = new GameObject("JoinGame");
         JoinGame joinGame = join.AddComponent<JoinGame>();
         GameObject rowPrefab = EngineHost.CreateAsset("RoomListItem");
-        rowPrefab.AddComponent<Button>();
+        Button rowButton = rowPrefab.AddComponent<Button>();
         RoomListItem item = rowPrefab.AddComponent<RoomListItem>();
         item.roomNameText = Child("roomNameText", rowPrefab.transform, true).AddComponent<Text>();
+        rowButton.onClick.AddPersistentListener(item.JoinRoom);
         Set(joinGame, "roomListItemPrefab", rowPrefab);
         Fill(joinGame, join.transform);
 

@@ -189,7 +189,9 @@ public class NetScoreController : NetworkBehaviour
         rules.Uloose = false;
         gameOver = true;
         match1 = false;
-        rules.hardtokenScore -= 2;
+        SceneController tsc = FindObjectOfType<SceneController>();
+        tsc.hardtokenScore -= 2;
+        rules.hardtokenScore = tsc.hardtokenScore;
         rules.tokens.text = "" + rules.hardtokenScore;
         scorebool = true;
         rules.rematch = true;

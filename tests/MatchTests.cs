@@ -51,6 +51,22 @@ public class MatchTests
     }
 
     [Fact]
+    public void ARoomWithNoNameIsListedAndPressingTheSecondRowJoinsThatRoom()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(stats => stats[6] = 20);
+            game.Do("press SceneController.OpenMultiPlayerMenu", "press HostGame.SetCreateButton", "press HostGame.CreateRoom", "wait 1.6");
+            new NetworkMatch().CreateMatch("far", 2, true, "", "", "", 0, 0, (ok, info, match) => { });
+            game.Do("press JoinGame.RefreshRoomList", "wait 0.1");
+            Assert.Equal(" (1/6)", game.Obj("RoomListItem(Clone)#1").GetComponent<RoomListItem>().roomNameText.text);
+            game.Do("press RoomListItem(Clone)#2", "wait 1.6");
+            Assert.Equal(1, NetworkMatch.Matches[0].currentSize);
+            Assert.Equal(2, NetworkMatch.Matches[1].currentSize);
+        }
+    }
+
+    [Fact]
     public void FiveHundredWinsThenTheRematchCountdownDealsAgain()
     {
         using (TestGame game = new TestGame())
@@ -88,9 +104,10 @@ public class MatchTests
             NetworkBehaviour.SendToLaterFrame(nsc, "RpcUpdateRematch", new object[] { true });
             game.Do("wait 6.5");
             Assert.True(game.Showing("RematchButton"));
-            int tokens = game.Rules.hardtokenScore;
+            int tokens = game.Tsc.hardtokenScore;
             game.Do("press RematchButton", "wait 5.5");
             Assert.False(game.Showing("RematchButton"));
+            Assert.Equal(tokens - 2, game.Tsc.hardtokenScore);
             Assert.Equal(tokens - 2, game.Rules.hardtokenScore);
             Assert.Equal("1", game.Text("winmultiplier"));
         }

@@ -188,6 +188,15 @@ namespace UnityEngine
 
         public static GameObject FindObject(string nameOrPath)
         {
+            // "name#n": the n-th of the objects that share that name or path, in the scene's order.
+            int hash = nameOrPath.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(nameOrPath.Substring(hash + 1), out int n))
+            {
+                string key = nameOrPath.Substring(0, hash);
+                foreach (GameObject g in scene)
+                    if (!g.destroyed && (PathOf(g) == key || PathOf(g).EndsWith("/" + key)) && --n == 0) return g;
+                return null;
+            }
             GameObject fallback = null;
             foreach (GameObject g in scene)
             {
@@ -286,7 +295,7 @@ namespace UnityEngine
                     else if (v is Array a) v = a.Clone();
                     else if (v is IList list && v.GetType().IsGenericType) v = Activator.CreateInstance(v.GetType(), list);
                     else if (v is Material m) v = new Material { shader = m.shader, name = m.name };
-                    else if (v is Events.UnityEvent) v = Activator.CreateInstance(v.GetType());
+                    else if (v is Events.UnityEvent e) v = e.CopyFor(map);
                     f.SetValue(to, v);
                 }
             }

@@ -116,7 +116,7 @@ namespace UnityEngine.Networking.Match
         public void CreateMatch(string matchName, uint matchSize, bool matchAdvertise, string matchPassword, string publicClientAddress,
             string privateClientAddress, int eloScoreForMatch, int requestDomain, DataResponseDelegate<MatchInfo> callback)
         {
-            MatchInfoSnapshot m = new MatchInfoSnapshot { networkId = (NetworkID)nextId++, name = matchName, currentSize = 1, maxSize = (int)matchSize };
+            MatchInfoSnapshot m = new MatchInfoSnapshot { networkId = (NetworkID)nextId++, name = matchName ?? "", currentSize = 1, maxSize = (int)matchSize };
             matches.Add(m);
             EngineHost.Post(() => callback(true, "", new MatchInfo { networkId = m.networkId, nodeId = (NodeID)1 }));
         }

@@ -10,8 +10,23 @@ namespace UnityEngine.Events
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        // The calls set in the Inspector: a copy made by Instantiate calls them on its own copied objects.
+        readonly List<UnityAction> persistentCalls = new List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+        public void AddPersistentListener(UnityAction call) { persistentCalls.Add(call); }
+        public void Invoke()
+        {
+            foreach (UnityAction a in persistentCalls.ToArray()) a();
+            foreach (UnityAction a in listeners.ToArray()) a();
+        }
+
+        internal UnityEvent CopyFor(Dictionary<Object, Object> map)
+        {
+            UnityEvent copy = (UnityEvent)Activator.CreateInstance(GetType());
+            foreach (UnityAction a in persistentCalls)
+                copy.persistentCalls.Add(a.Target is Object o && map.TryGetValue(o, out Object t) ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), t, a.Method) : a);
+            return copy;
+        }
     }
 }
 
