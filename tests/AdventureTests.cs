@@ -9,6 +9,15 @@ public class AdventureTests
         game.Do("press SceneController.StartTarotAdventure", "drop OuijaCard Yes");
     }
 
+    /// <summary>Starts mini game <paramref name="number"/>: the board's draw is seeded to give it.</summary>
+    static void StartMiniGame(TestGame game, int number)
+    {
+        int seed = 0;
+        while (new System.Random(seed).Next(1, 10) != number) seed++;
+        UnityEngine.Random.InitState(seed);
+        game.Do("press SceneController.StartMiniGame", "drop OuijaCard Yes", "press SceneController.StartTarotAdventure1", "wait 3.5");
+    }
+
     [Fact]
     public void AStageWonMarksItsTrumpAndShowsTheNextStage()
     {
@@ -91,11 +100,8 @@ public class AdventureTests
     {
         using (TestGame game = new TestGame())
         {
-            int seed = 0;
-            while (new System.Random(seed).Next(1, 10) != 1) seed++;
             game.LoadSave(stats => stats[6] = 10);
-            UnityEngine.Random.InitState(seed);
-            game.Do("press SceneController.StartMiniGame", "drop OuijaCard Yes", "press SceneController.StartTarotAdventure1", "wait 3.5");
+            StartMiniGame(game, 1);
             Assert.Equal("MiniGameText 1", game.Text("AdvText"));
             Assert.Equal(6, game.Tsc.hardtokenScore);
             Assert.Equal("2:", game.Text("uiMinutes"));
@@ -114,13 +120,10 @@ public class AdventureTests
     {
         using (TestGame game = new TestGame())
         {
-            int seed = 0;
-            while (new System.Random(seed).Next(1, 10) != 2) seed++;
             game.LoadSave(stats => stats[6] = 16);
             for (int i = 0; i < 2; i++)
             {
-                UnityEngine.Random.InitState(seed);
-                game.Do("press SceneController.StartMiniGame", "drop OuijaCard Yes", "press SceneController.StartTarotAdventure1", "wait 3.5");
+                StartMiniGame(game, 2);
                 Assert.Equal("1:", game.Text("uiMinutes"));
                 Assert.StartsWith("56", game.Text("uiTimer"));
                 Assert.True(game.Rules.AdvText.activeSelf);
