@@ -34,6 +34,10 @@ public class JoinGame : MonoBehaviour
     }
     public void OnMatchList(bool success, string extendedInfo, List<MatchInfoSnapshot> matches)
     {
+        if (!success)
+        {
+            return;
+        }
         ClearRoomList();
         Debug.Log("joining room:.");
         foreach (MatchInfoSnapshot match in matches)

@@ -678,8 +678,9 @@ public partial class Rules : MonoBehaviour
             }
             // Tmagic[7] is armed by the Chariot count in the pair branch. It is cleared before the
             // name test. A first pick that is not one of the four Q cards therefore uses up the
-            // charge, removes nothing, and goes on to the king test and the highlight below.
-            if (Tmagic[7] == true)
+            // charge, removes nothing, and goes on to the king test and the highlight below. A pick
+            // that the Empress has just removed leaves the charge for the next pick.
+            if (Tmagic[7] == true && selectedCard1 != empty)
             {
                 Tmagic[7] = false;
                 AdvText.SetActive(false);
@@ -832,11 +833,12 @@ public partial class Rules : MonoBehaviour
                     Scoring();
                 }
             }
-            // Tcards[13] marks Death in hand, and the next first pick uses it. Tcards[13] is
+            // Tcards[13] marks Death in hand, and the next first pick that is still held uses it:
+            // a pick that a power above has removed leaves Death for the next one. Tcards[13] is
             // cleared at once. Tmagic[13] is held true only for the length of this block, so
             // SuitReset, the NotifyCardRemoval receivers and Scoring, all called inside it, can
             // tell a Death removal apart.
-            if (Tcards[13] == true)
+            if (Tcards[13] == true && selectedCard1 != empty)
             {
                 print("Death");
                 Tcards[13] = false;
@@ -1434,10 +1436,9 @@ public partial class Rules : MonoBehaviour
                 // Tmagic[13] still true.
                 Tmagic[13] = false;
             }
-            // Kings (rank 13) make 13 on their own and are removed with a single pick. This test
-            // is separate from the power checks above, so it still runs after any of them. c1
-            // still refers to the same card then.
-            if (c1.rank == 13)
+            // Kings (rank 13) make 13 on their own and are removed with a single pick. A king that
+            // a power above has already removed is not removed or counted again.
+            if (c1.rank == 13 && selectedCard1 != empty)
             {
                 // Same suit-run rules as for any other card; a king counts toward its suit.
                 if (cups == true && c1.suit == Card.Suit.Club)
@@ -2332,8 +2333,8 @@ public partial class Rules : MonoBehaviour
                     // The repeat test must stay ahead of the set test for each suit. In the other
                     // order, the first card of a suit would set the flag and then at once meet the
                     // repeat test and call SuitReset. Here c1 goes through both tests first. The
-                    // run-of-four check waits until c2 has done the same, near the end of this
-                    // branch.
+                    // run-of-four check follows c1's counts, before c2 can repeat a suit, and again
+                    // after c2's, near the end of this branch.
                     if (cups == true && c1.suit == Card.Suit.Club)
                     {
                         SuitReset();
@@ -2913,6 +2914,17 @@ public partial class Rules : MonoBehaviour
                         AdvText.SetActive(true);
                         advText.text = "The Star";
                         advScoreText.text = "";
+                    }
+                    // A run that c1 completed is scored before c2's tests; c2 then opens the next run.
+                    if (cups == true && pentacles == true && wands == true && swords == true)
+                    {
+                        SuitReset();
+                        suitwin += 1;
+                        AdvText.SetActive(true);
+                        advText.text = "Suit Win:";
+                        advScoreText.text = "" + suitwin;
+                        AdvText2.SetActive(true);
+                        advText2.text = "The Hermit";
                     }
                     // c1's flags are already updated, and after c1's two tests its own suit flag
                     // is always true. So when c2 has the same suit as c1, this repeat test is
@@ -3501,9 +3513,7 @@ public partial class Rules : MonoBehaviour
                         advText.text = "The Star";
                         advScoreText.text = "";
                     }
-                    // The run-of-four check comes only after both cards. If c1 completes the four
-                    // flags and c2 repeats a suit, SuitReset for c2 runs before this check is
-                    // reached.
+                    // The second run-of-four check, for a run that c2 completed.
                     if (cups == true && pentacles == true && wands == true && swords == true)
                     {
                         SuitReset();

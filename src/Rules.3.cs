@@ -118,6 +118,8 @@ public partial class Rules : MonoBehaviour
                 tsc.hardticketScore += 13;
                 hardticketScore = tsc.hardticketScore;
                 tickets.text = "" + hardticketScore;
+                tsc.hardtokenScore += 2;
+                hardtokenScore = tsc.hardtokenScore;
                 tokens.text = "" + hardtokenScore;
                 tsc.tokens.text = "" + hardtokenScore;
                 tsc.playerScoreHard += 130;
@@ -134,7 +136,7 @@ public partial class Rules : MonoBehaviour
                 tsc.hardticketScore += 26;
                 hardticketScore = tsc.hardticketScore;
                 tickets.text = "" + hardticketScore;
-                tsc.hardtokenScore += 2;
+                tsc.hardtokenScore += 4;
                 hardtokenScore = tsc.hardtokenScore;
                 tokens.text = "" + hardtokenScore;
                 tsc.tokens.text = "" + hardtokenScore;
@@ -262,9 +264,10 @@ public partial class Rules : MonoBehaviour
         yield return new WaitForSeconds(1);
         WinMultiplier.SetActive(false);
 
-        // This only runs in a net game. It marks the net game as over, clears the win and loss
-        // flags and asks for a score update. Setting rematch lets a new match be offered.
-        if (netGame == true)
+        // This only runs in a net game with a NetScoreController in the scene. It marks the net
+        // game as over, clears the win and loss flags and asks for a score update. Setting rematch
+        // lets a new match be offered.
+        if (netGame == true && FindObjectOfType<NetScoreController>() != null)
         {
             nsc = FindObjectOfType<NetScoreController>();
             nsc.gameOver = true;
@@ -409,10 +412,10 @@ public partial class Rules : MonoBehaviour
                         scoremultiplier.text = "26";
                         if (tsc.pUps2[21] == 1)
                         {
-                            hardticketScore = hardticketScore + 26;
-                            tsc.hardticketScore = hardticketScore;
-                            tickets.text = "" + hardticketScore;
-                            tsc.tickets.text = "" + hardticketScore;
+                            tsc.easyticketScore += 26;
+                            easyticketScore = tsc.easyticketScore;
+                            tickets.text = "" + easyticketScore;
+                            tsc.tickets.text = "" + tsc.hardticketScore;
                             ticketbool = true;
 
                             scoremultiplier.text = "52";
@@ -707,7 +710,7 @@ public partial class Rules : MonoBehaviour
                     StopCoroutine(Multiplier());
                     StartCoroutine(Multiplier());
                 }
-                if (Tcards[21] == true)
+                if (!multiplier && Tcards[21] == true)
                 {
                     scoreMultiplier = 1;
                     ticketbool = true;

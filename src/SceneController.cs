@@ -160,6 +160,11 @@ public class SceneController : MonoBehaviour
     const int MaxScores = 10;
     private string LogText = string.Empty;
     const int kMaxLogSize = 16382;
+    // The queries and handlers that StartListener added last; it takes them off before it listens again.
+    private Query hqLeaders;
+    private Query pStats;
+    private EventHandler<ValueChangedEventArgs> hqLeadersChanged;
+    private EventHandler<ValueChangedEventArgs> pStatsChanged;
 
 
     Firebase.DependencyStatus dependencyStatus = Firebase.DependencyStatus.UnavailableOther;
@@ -217,10 +222,15 @@ public class SceneController : MonoBehaviour
     }
    
   void StartListener() {
-    FirebaseDatabase.DefaultInstance
+    if (hqLeaders != null)
+    {
+        hqLeaders.ValueChanged -= hqLeadersChanged;
+        pStats.ValueChanged -= pStatsChanged;
+    }
+    hqLeaders = FirebaseDatabase.DefaultInstance
       .GetReference("HQuickGameLeaders")
-      .OrderByChild("score")
-      .ValueChanged += (object sender2, ValueChangedEventArgs e2) => {
+      .OrderByChild("score");
+    hqLeaders.ValueChanged += hqLeadersChanged = (object sender2, ValueChangedEventArgs e2) => {
         if (e2.DatabaseError != null) {
                         Debug.LogError(e2.DatabaseError.Message);
           return;
@@ -254,10 +264,10 @@ public class SceneController : MonoBehaviour
       };
    
 
-      FirebaseDatabase.DefaultInstance
+      pStats = FirebaseDatabase.DefaultInstance
       .GetReference("Player Stats  " + userId)
-      .OrderByChild("userName")
-      .ValueChanged += (object sender3, ValueChangedEventArgs e3) => {
+      .OrderByChild("userName");
+      pStats.ValueChanged += pStatsChanged = (object sender3, ValueChangedEventArgs e3) => {
         if (e3.DatabaseError != null) {
           Debug.LogError(e3.DatabaseError.Message);
           return;
@@ -798,8 +808,20 @@ public class SceneController : MonoBehaviour
    }
    public  void LoadUser()
     {
+                // Typed credentials sign in; Load fills the fields only where nothing was typed.
+                string typedName = EmailAddress.text;
+                string typedPassword = Password.text;
                 Load();
+                if (typedName != string.Empty)
+                {
+                    EmailAddress.text = typedName;
+                }
+                if (typedPassword != string.Empty)
+                {
+                    Password.text = typedPassword;
+                }
                 playername = EmailAddress.text;
+                password = Password.text;
                 Login.SetActive(false);
                 mainMenu.SetActive(true);
                 leaderboard1.SetActive(false);
@@ -1095,7 +1117,8 @@ public class SceneController : MonoBehaviour
 
         
         PlayerPrefs.SetString("playername", playername);
-        PlayerPrefs.SetString("password", password);
+        // The password is not kept on the device; an older save's copy is cleared.
+        PlayerPrefs.SetString("password", string.Empty);
         PlayerPrefs.SetString("username", username);
         PlayerPrefs.SetString("userId", userId);
         InitializeFirebase();
@@ -1400,6 +1423,8 @@ public class SceneController : MonoBehaviour
                 if(pUps[0]==1)
                 {
                     PupText.text=string.Empty + pUpsText2[0];
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 tcardsbool[0] = true;
                 tcardsbool[1] = false;
@@ -1438,6 +1463,8 @@ public class SceneController : MonoBehaviour
                     if(pUps[1]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[1]==0)
@@ -1484,12 +1511,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[2]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[1]==0 && tcards[2]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[1];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[1]==1 && tcards[2]==0)
                 {
@@ -1534,12 +1564,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[3]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[2]==0 && tcards[3]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[2];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[2]==1 && tcards[3]==0)
                 {
@@ -1584,12 +1617,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[4]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[3]==0 && tcards[4]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[3];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[3]==1 && tcards[4]==0)
                 {
@@ -1634,12 +1670,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[5]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[4]==0 && tcards[5]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[4];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[4]==1 && tcards[5]==0)
                 {
@@ -1684,12 +1723,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[6]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[5]==0 && tcards[6]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[5];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[5]==1 && tcards[6]==0)
                 {
@@ -1734,12 +1776,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[7]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[6]==0 && tcards[7]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[6];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[6]==1 && tcards[7]==0)
                 {
@@ -1784,12 +1829,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[8]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[7]==0 && tcards[8]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[7];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[7]==1 && tcards[8]==0)
                 {
@@ -1834,12 +1882,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[9]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[8]==0 && tcards[9]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[8];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[8]==1 && tcards[9]==0)
                 {
@@ -1884,12 +1935,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[10]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[9]==0 && tcards[10]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[9];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[9]==1 && tcards[10]==0)
                 {
@@ -1934,12 +1988,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[11]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[10]==0 && tcards[11]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[10];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[10]==1 && tcards[11]==0)
                 {
@@ -1984,12 +2041,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[12]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[11]==0 && tcards[12]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[11];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[11]==1 && tcards[12]==0)
                 {
@@ -2034,12 +2094,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[13]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[12]==0 && tcards[13]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[12];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[12]==1 && tcards[13]==0)
                 {
@@ -2084,12 +2147,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[14]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[13]==0 && tcards[14]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[13];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[13]==1 && tcards[14]==0)
                 {
@@ -2134,12 +2200,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[15]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[14]==0 && tcards[15]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[14];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[14]==1 && tcards[15]==0)
                 {
@@ -2184,12 +2253,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[16]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[15]==0 && tcards[16]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[15];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[15]==1 && tcards[16]==0)
                 {
@@ -2235,12 +2307,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[17]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[16]==0 && tcards[17]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[16];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[16]==1 && tcards[17]==0)
                 {
@@ -2285,12 +2360,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[18]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[17]==0 && tcards[18]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[17];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[17]==1 && tcards[18]==0)
                 {
@@ -2335,12 +2413,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[19]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[18]==0 && tcards[19]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[18];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[18]==1 && tcards[19]==0)
                 {
@@ -2385,12 +2466,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[20]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[19]==0 && tcards[20]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[19];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[19]==1 && tcards[20]==0)
                 {
@@ -2435,12 +2519,15 @@ public class SceneController : MonoBehaviour
                     if(pUps[21]==1)
                     {
                        PupText.text=string.Empty + pUpsText2[0];
+                       BuyTrumpButton.SetActive(false);
+                       ExchangeButton.SetActive(false);
                     }
                 }
                 if(tcards[20]==0 && tcards[21]==0)
                 {
                     PupText.text=string.Empty + buyTrumosText[20];
-
+                    BuyTrumpButton.SetActive(false);
+                    ExchangeButton.SetActive(false);
                 }
                 if(tcards[20]==1 && tcards[21]==0)
                 {

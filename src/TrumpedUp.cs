@@ -10,6 +10,8 @@ public class TrumpedUp : MonoBehaviour
 {
     Rules rules;
     SceneController tsc;
+    // The Fool effect that is running, so that a new use can stop it.
+    IEnumerator foolRun;
     /// <summary>
     /// Rank and Name are hidden from the Inspector, so they must be set from code. OnMouseDown
     /// compares Name with "TrumpDealCard" and Rank with 0 to 21.
@@ -294,10 +296,13 @@ public class TrumpedUp : MonoBehaviour
                 rules.Tcardsint[0]++;
                 rules.Tcards[0] = true;
 
-                // StopCoroutine is given a fresh enumerator here. StartCoroutine on the next line
-                // then begins a new ten-second run of the Fool effect.
-                StopCoroutine(TrumpedUpCardFool());
-                StartCoroutine(TrumpedUpCardFool());
+                // A Fool effect still running is stopped, and a new ten-second run begins.
+                if (foolRun != null)
+                {
+                    StopCoroutine(foolRun);
+                }
+                foolRun = TrumpedUpCardFool();
+                StartCoroutine(foolRun);
             }
 
             // Each rank follows the same rule: it can be used while its counter is at or below its

@@ -24,9 +24,11 @@ public class AccountTests
             card.GetComponent<Card>().rank = 13;
             game.Do("click " + EngineHost.PathOf(card));
             Assert.Equal(74 * 4 + 4, new FileInfo(Path.Combine(dir, "player.sav")).Length);
+            Assert.DoesNotContain("secret", File.ReadAllText(Path.Combine(dir, "playerprefs.txt")));
         }
         using (TestGame game = new TestGame(false, dir))
         {
+            game.Keep = true;
             game.Do("press SceneController.LoadUser", "wait 0.5");
             Assert.Equal(13, game.Tsc.playerScoreHard);
             Assert.Equal(77, game.Tsc.hardticketScore);
@@ -36,6 +38,14 @@ public class AccountTests
             Assert.Equal("ann@example.org", game.Tsc.EmailAddress.text);
             Assert.Equal("ann", game.Tsc.username);
             Assert.True(game.Showing("mainMenu"));
+        }
+        using (TestGame game = new TestGame(false, dir))
+        {
+            game.Do("type SceneController.EmailAddress bob@example.org", "type SceneController.Password hunter2",
+                    "press SceneController.LoadUser", "wait 0.5");
+            Assert.Equal("bob@example.org", Firebase.Auth.FirebaseAuth.DefaultInstance.CurrentUser.Email);
+            Assert.Equal("hunter2", game.Tsc.password);
+            Assert.Equal(77, game.Tsc.hardticketScore);
         }
     }
 
@@ -67,12 +77,16 @@ public class AccountTests
             game.Do("press SceneController.HQAddScore");
             Assert.True(game.Logged("invalid score or email."));
             game.Tsc.EmailAddress.text = "ann@example.org";
+            game.Do("press SceneController.Save", "press SceneController.Save", "wait 0.1");
+            int seen = EngineHost.Log.Count;
             foreach (int score in new[] { 300, 1100, 100, 700, 200, 900, 500, 1000, 400, 800, 600 })
             {
                 game.Tsc.playerScoreHard = score;
                 game.Do("press SceneController.HQAddScore");
             }
             game.Do("wait 0.1");
+            // Each save listens again: the former listener goes, so each score is received once.
+            Assert.Equal(11, EngineHost.Log.GetRange(seen, EngineHost.Log.Count - seen).FindAll(l => l.Contains("Received values for Hard Quick Game.")).Count);
             string[] lines = game.Text("LeaderBoard2").Trim().Split('\n');
             Assert.Equal(11, lines.Length);
             Assert.Contains("Top 10 Scores", lines[0]);

@@ -35,6 +35,8 @@ public class AdventureTests
             game.Do("wait 0.2");
             Assert.Equal(1, game.Tsc.tadv[0]);
             Assert.Equal(1, game.Tsc.tcards[0]);
+            // Seven streaks pay 7 tokens; the cleared pyramid and the stage win 2 each.
+            Assert.Equal(6 + 7 + 2 + 2, game.Tsc.hardtokenScore);
             game.Do("wait 12");
             Assert.True(game.Showing("Tickets"));
             Assert.Equal("WinAdvText 0", game.Text("WinAdvText"));
@@ -42,6 +44,19 @@ public class AdventureTests
             Assert.True(game.Showing("TarotAdvPanel"));
             Assert.Equal("AdvNumber 1", game.Text("AdvNumberText"));
             Assert.Equal("AdvText 1", game.Text("AdvText"));
+        }
+    }
+
+    [Fact]
+    public void AStageWonWithTheWorldPaysFourTokens()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.LoadSave(stats => { stats[6] = 10; stats[71] = 1; });
+            game.Do("press SceneController.StartTarotAdventure", "drop OuijaCard Yes", "press SceneController.StartTarotAdventure1", "wait 3.5");
+            game.ClearPyramid();
+            game.Do("wait 0.2");
+            Assert.Equal(6 + 7 * 3 + 4 + 4, game.Tsc.hardtokenScore);
         }
     }
 

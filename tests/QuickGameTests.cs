@@ -69,6 +69,27 @@ public class QuickGameTests
     }
 
     [Fact]
+    public void APairWhoseFirstCardEndsARunOfFourSuitsScoresTheRun()
+    {
+        using (TestGame game = new TestGame())
+        {
+            game.Do("press SceneController.StartQuickGameHard", "wait 3.5");
+            Card.Suit[] suits = { Card.Suit.Club, Card.Suit.Diamond, Card.Suit.Heart, Card.Suit.Spade, Card.Suit.Club };
+            int[] ranks = { 13, 13, 13, 6, 7 };
+            for (int i = 0; i < 5; i++)
+            {
+                Card c = game.Pyramid.cards[27 - i].GetComponent<Card>();
+                c.suit = suits[i];
+                c.rank = ranks[i];
+                game.Do("click " + EngineHost.PathOf(c.gameObject));
+            }
+            Assert.Equal(1, game.Rules.suitwin);
+            Assert.True(game.Rules.cups);
+            Assert.False(game.Rules.swords);
+        }
+    }
+
+    [Fact]
     public void AHeldCardIsLetGoByADrawAndByARedeal()
     {
         using (TestGame game = new TestGame())

@@ -33,6 +33,10 @@ public class ShopTests
             game.LoadSave(stats => { stats[6] = 10; stats[7] = 900; });
             game.Do("press SceneController.TrumpPowerUps", "press SceneController.MagicianPup");
             Assert.True(game.Showing("BuyTrumpButton"));
+            // The next card is not for sale before the Magician: its buttons go.
+            game.Do("press SceneController.HPriestessPup");
+            Assert.False(game.Showing("BuyTrumpButton") || game.Showing("ExchangeButton"));
+            game.Do("press SceneController.MagicianPup");
             game.Do("press SceneController.BuyTrumps");
             Assert.True(game.Showing("BuyTicketsButton"));
             Assert.Equal(0, game.Tsc.tcards[1]);
@@ -47,6 +51,9 @@ public class ShopTests
             game.Do("press SceneController.BuyTrumpPowerUps");
             Assert.Equal(1, game.Tsc.pUps[1]);
             Assert.Equal(50, game.Tsc.hardticketScore);
+            // Nothing is for sale on a card held with its power-up.
+            game.Do("press SceneController.HPriestessPup", "press SceneController.MagicianPup");
+            Assert.False(game.Showing("BuyTrumpButton") || game.Showing("ExchangeButton"));
             int[] saved = Save_Load.LoadPlayer();
             Assert.Equal(1, saved[31]);
             Assert.Equal(1, saved[73]);
