@@ -44,9 +44,9 @@ public class HostGame : MonoBehaviour
         tsc.createNetGame = true;
         tsc.StartNetGame();
         CreateButton.SetActive(false);
-        StartCoroutine(Magic());
+        StartCoroutine(CreateMatchAfterDelay());
     }
-    IEnumerator Magic()
+    IEnumerator CreateMatchAfterDelay()
     {
         yield return new WaitForSeconds(1.5f);
         networkManager.matchMaker.CreateMatch(roomName, roomSize, true, string.Empty, string.Empty, string.Empty, 0, 0, networkManager.OnMatchCreate);

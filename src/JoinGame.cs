@@ -65,11 +65,11 @@ public class JoinGame : MonoBehaviour
     {
 
             tsc.StartNetGame();
-           StartCoroutine(Magic(_match));
+           StartCoroutine(JoinMatchAfterDelay(_match));
         
         
     }
-    IEnumerator Magic(MatchInfoSnapshot _match)
+    IEnumerator JoinMatchAfterDelay(MatchInfoSnapshot _match)
     {
 
         yield return new WaitForSeconds(1.5f);

@@ -167,7 +167,7 @@ public class NetScoreController : NetworkBehaviour
             else if (scorebool == true && netScore <= 499 && gameOver == false)
             {
                 scorebool = false;
-                StartCoroutine(Magic());   
+                StartCoroutine(ScoreCooldown());   
                 CmdUpdateScoreNet(rules.miniScore);
                 print (rules.miniScore + "  " + Uloose);
                 netScore = rules.miniScore;
@@ -175,7 +175,7 @@ public class NetScoreController : NetworkBehaviour
             }            
         }        
     }
-    IEnumerator Magic()
+    IEnumerator ScoreCooldown()
     {
         yield return new WaitForSeconds(5f);
         scorebool = true;

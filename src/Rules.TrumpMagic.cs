@@ -36,7 +36,7 @@ public partial class Rules : MonoBehaviour
     /// Plays the shared magic sound and particles for five seconds, then clears trump slot 1 in
     /// both Tcards and Tmagic so the card can fire again.
     /// </summary>
-    private IEnumerator Magic()
+    private IEnumerator MagicianMagic()
     {
         MagicSound.Play();
         MagicEffect.Play();

@@ -222,7 +222,7 @@ public partial class Rules : MonoBehaviour
         if (Tcards[1] == true && Tmagic[1] == false)
         {
             Tmagic[1] = true;
-            StartCoroutine(Magic());
+            StartCoroutine(MagicianMagic());
         }
         if (Tcards[4] == true && Tmagic[4] == false)
         {
