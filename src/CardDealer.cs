@@ -78,7 +78,6 @@ public class CardDealer : MonoBehaviour
             
             // The indexes assume playingCards holds exactly 52 prefabs; fewer would make index 51
             // go out of range.
-            Card card2 = instantiatedCards[51].GetComponent<Card>();
             GameObject[] pyramidCards = new GameObject[28];
             int index = 0;
             // Taking from the end down to 24 removes 28 cards without moving the earlier indexes,
@@ -331,7 +330,6 @@ public class CardDealer : MonoBehaviour
 
         Shuffle(instantiatedCards);
 
-        Card card2 = instantiatedCards[51].GetComponent<Card>();
         GameObject[] pyramidCards = new GameObject[28];
         int index = 0;
         for (int i = 51; i > 23; i--)

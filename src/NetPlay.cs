@@ -12,7 +12,6 @@ public class NetPlay : MonoBehaviour
     {
         theDs = FindObjectOfType<WFDeliveryScore>();
         Button button = m_CdButton.GetComponent<Button>();
-        Button button1 = m_CdButtonSales.GetComponent<Button>();
         button.onClick.AddListener(TaskOnClick);
         button.onClick.AddListener(() => { TaskWithParameters("hello"); });
 
