@@ -2,8 +2,8 @@ using UnityEngine;
 using TMPro;
 
 /// <summary>
-/// Runs the round timer as a minutes label plus a seconds counter. It also starts advice stages and
-/// minigames, applies timed card spells, and decides win or loss.
+/// Runs the round timer as a minutes label plus a seconds counter. It also starts adventure stages
+/// and minigames, applies timed card spells, and decides win or loss.
 /// </summary>
 public class CountDown : MonoBehaviour
 {
@@ -430,7 +430,7 @@ public class CountDown : MonoBehaviour
             }
         }
 
-        // Advice win checks only run outside a minigame. Each one needs its stage to be the first
+        // Adventure win checks only run outside a minigame. Each one needs its stage to be the first
         // unfinished one, plus that stage's goal. Clearing canCount first stops a second check in
         // the same frame from also winning.
         if (!tsc.MiniGame[tsc.miniGameint])
